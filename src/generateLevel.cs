@@ -28,12 +28,12 @@ public class generateLevel : MonoBehaviour
 			}
 
 			// The two walls sit 24 apart vertically; pairs are 6 apart horizontally.
-			Transform wallDownTransform = (Transform)Instantiate (prefab, new Vector3 (
+			Transform wallDownTransform = Instantiate (prefab, new Vector3 (
 				i * spaceBetweenWall / 2f,
 				YPositionWall - 37,
 				0),
 			Quaternion.identity);
-			Transform wallUpTransform   = (Transform)Instantiate (prefab, new Vector3 (
+			Transform wallUpTransform   = Instantiate (prefab, new Vector3 (
 				i * spaceBetweenWall / 2f,
 				YPositionWall - 61,
 				0),
