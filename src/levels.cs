@@ -9,7 +9,7 @@ public class levels : MonoBehaviour
     {
 	    currentLevel = level;
         // The UI text must exist at this exact hierarchy path.
-        var textMesh = GameObject.Find("/UI/CurrentLevel/Text").GetComponent<Text>();
-        textMesh.text = "Level " + level;
+        var levelText = GameObject.Find("/UI/CurrentLevel/Text").GetComponent<Text>();
+        levelText.text = "Level " + level;
     }
 }

@@ -22,8 +22,8 @@ public class scores : MonoBehaviour
 				half = 0;
 			}
 
-			Text textMesh = GetComponent<Text>();
-			textMesh.text = "Score\n" + score;
+			Text scoreText = GetComponent<Text>();
+			scoreText.text = "Score\n" + score;
 		}
 	}
 }
